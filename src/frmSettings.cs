@@ -19,6 +19,8 @@ namespace TalsaDex
 		public frmSettings()
 		{
 			InitializeComponent();
+			// Mono does not pass F1 on from the focused control to its form, so each control hands it on.
+			foreach (Control control in Controls) control.HelpRequested += frmSettings_HelpRequested;
 		}
 
 		private void frmSettings_Load(object sender, EventArgs e)
