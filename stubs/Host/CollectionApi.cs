@@ -19,7 +19,7 @@ namespace Host
 
     public class CollectionApi : IDVDProfilerAPI
     {
-        public readonly List<Profile> Profiles = new List<Profile>();
+        private readonly List<Profile> Profiles = new List<Profile>();
         public readonly List<int> Events = new List<int>();
         public readonly List<MenuEntry> MenuEntries = new List<MenuEntry>();
         public readonly Dictionary<string, List<string>> Toolbars = new Dictionary<string, List<string>>();

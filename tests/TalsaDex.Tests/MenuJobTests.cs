@@ -30,7 +30,10 @@ namespace TalsaDex.Tests
 
             Properties.Settings.Default.ShowImageTag = false;
             Properties.Settings.Default.ShowTradingPosterDVDP = false;
+            Properties.Settings.Default.DoUpgrade = true;
+            Properties.Settings.Default.Save();
             TalsaDexMain plugin = new TalsaDexMain();
+            Assert.False(Properties.Settings.Default.DoUpgrade);
             api = PluginHost.Api();
             plugin.Load(api);
 
