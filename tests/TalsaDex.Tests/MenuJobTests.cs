@@ -49,7 +49,7 @@ namespace TalsaDex.Tests
         public void LoadMovesTheOldSingleTemplateIntoCustomXmlOnce()
         {
             CollectionApi api = PluginHost.Api();
-            Properties.Settings.Default.CustomXML = "";
+            PluginHost.Reset("");
             Properties.Settings.Default.CustomHeader = "H";
             Properties.Settings.Default.CustomBody = "TP_Title";
             Properties.Settings.Default.RepeatCustomDivider = 4;

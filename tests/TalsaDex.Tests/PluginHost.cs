@@ -23,6 +23,14 @@ namespace TalsaDex.Tests
 
         public static TalsaDexMain Load(CollectionApi api, string customXml)
         {
+            Reset(customXml);
+            TalsaDexMain plugin = new TalsaDexMain();
+            plugin.Load(api);
+            return plugin;
+        }
+
+        public static void Reset(string customXml)
+        {
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
             Properties.Settings settings = Properties.Settings.Default;
             settings.DoUpgrade = false;
@@ -30,9 +38,6 @@ namespace TalsaDex.Tests
             settings.CustomXML = customXml;
             settings.CustomHeader = settings.CustomBody = settings.CustomDivider = settings.CustomFooter = "";
             settings.RepeatCustomDivider = 3;
-            TalsaDexMain plugin = new TalsaDexMain();
-            plugin.Load(api);
-            return plugin;
         }
 
         public static string CustomCode(string name, string header, string body, string divider, int repeat, string footer)
