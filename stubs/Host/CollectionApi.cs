@@ -80,7 +80,9 @@ namespace Host
 
         public IDVDInfo GetDisplayedDVD()
         {
-            return Profiles.FirstOrDefault(p => p.GetProfileID() == Displayed);
+            IDVDInfo displayed;
+            DVDByProfileID(out displayed, Displayed, 0, 0);
+            return displayed;
         }
 
         public void DVDByProfileID(out IDVDInfo DVDInfo, string ProfileID, int CollectionType, int Options)
