@@ -537,7 +537,7 @@ namespace TalsaDex
                     if (ActiveRegions.Length == 0) ActiveRegions = "All";
                     else ActiveRegions = ActiveRegions.Substring(0, ActiveRegions.Length - 2);
                     if (ActiveRegions.Length == 1) tradingPoster = tradingPoster + "Region " + ActiveRegions;
-                    else if (ActiveRegions.Length == 0) tradingPoster += "All Regions"; 
+                    else if (ActiveRegions == "All") tradingPoster += "All Regions"; 
                     else tradingPoster = tradingPoster + "Regions " + ActiveRegions;
                 }
             }
@@ -545,7 +545,10 @@ namespace TalsaDex
             {
                 bool rA, rB, rC;
                 // Blu-ray regions are joined as letters without separators. A and B give "AB",
-                // shown as "Regions AB". Only A gives "Region A".
+                // shown as "Regions AB". Only A gives "Region A". A DVD and Blu-ray combo starts
+                // its own letters after the DVD regions, set off by " / ".
+                ActiveRegions = "";
+                if (dvd) tradingPoster += " / ";
                 box.GetBDRegions(out rA, out rB, out rC);
                 if (rA) ActiveRegions = ActiveRegions + "A";
                 if (rB) ActiveRegions = ActiveRegions + "B";
@@ -615,18 +618,21 @@ namespace TalsaDex
                     if (ActiveRegions.Length == 0) ActiveRegions = "All";
                     else ActiveRegions = ActiveRegions.Substring(0, ActiveRegions.Length - 2);
                     if (ActiveRegions.Length == 1) tradingPoster = tradingPoster + "Region " + ActiveRegions;
-                    else if (ActiveRegions.Length == 0) tradingPoster += "Alle Regionen"; 
+                    else if (ActiveRegions == "All") tradingPoster += "Alle Regionen"; 
                     else tradingPoster = tradingPoster + "Regionen " + ActiveRegions;
                 }
             }
             if (bluRay) // BD -> bdprofiler-forum.de
             {
                 bool rA, rB, rC;
+                ActiveRegions = "";
+                if (dvd) tradingPoster += " / ";
                 box.GetBDRegions(out rA, out rB, out rC);
                 if (rA) ActiveRegions = ActiveRegions + "A";
                 if (rB) ActiveRegions = ActiveRegions + "B";
                 if (rC) ActiveRegions = ActiveRegions + "C";
                 if (ActiveRegions.Length == 1) tradingPoster = tradingPoster + "Region " + ActiveRegions;
+                else if (ActiveRegions.Length == 0) tradingPoster += "Alle Regionen";
                 else tradingPoster = tradingPoster + "Regionen " + ActiveRegions;
             }
 
@@ -708,12 +714,15 @@ namespace TalsaDex
                     if (ActiveRegions.Length == 0) ActiveRegions = "All";
                     else ActiveRegions = ActiveRegions.Substring(0, ActiveRegions.Length - 2);
                     if (ActiveRegions.Length == 1) Regions = "Region " + ActiveRegions;
+                    else if (ActiveRegions == "All") Regions = "All Regions";
                     else Regions = "Regions " + ActiveRegions;
                 }
             }
             if (bluRay) // Blu-Ray
             {
                 bool rA, rB, rC;
+                // A DVD and Blu-ray combo gives the Blu-ray regions alone, like TP_MediaType.
+                ActiveRegions = "";
                 box.GetBDRegions(out rA, out rB, out rC);
                 if (rA) ActiveRegions = ActiveRegions + "A";
                 if (rB) ActiveRegions = ActiveRegions + "B";
@@ -800,8 +809,8 @@ namespace TalsaDex
             // Same cover path layout as the image tag output: the first two ID characters form the
             // folder.
             CustomString = CustomString.Replace("TP_ImageURL", "http://www.invelos.com/mpimages/" + ProfileID.Substring(0, 2).ToString() + "/" + ProfileID + "f.jpg");
-            // The hyphen is dropped so "Blu-ray" maps to "BluRayLogo.png".
-            CustomString = CustomString.Replace("TP_MediaImageURL", "http://www.invelos.com/images/" + MediaType.Replace("-", "") + "Logo.png");
+            // "Blu-ray" maps to "BluRayLogo.png" and "Ultra HD" to "UHDLogo.png".
+            CustomString = CustomString.Replace("TP_MediaImageURL", "http://www.invelos.com/images/" + MediaType.Replace("Blu-ray", "BluRay").Replace("Ultra HD", "UHD") + "Logo.png");
 
             // TP_MyLink(text) picks a stored link whose description starts with text. The lazy
             // match ends at the first ")", so the argument itself cannot hold ")".

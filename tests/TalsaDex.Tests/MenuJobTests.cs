@@ -8,14 +8,14 @@ namespace TalsaDex.Tests
     public class MenuJobTests
     {
         const int MenuItemSelected = 100;
-        const string Harbour = "025192000017", Northern = "4010232000025", Skyline = "5051890000033", DeepField = "8717418000041", OldTown = "9783000000059";
+        const string Harbour = "025192000017", Northern = "4010232000025", Skyline = "5051890000033", DeepField = "8717418000041", OldTown = "9783000000059", Combo = "7391970000067";
 
         static string Run(int actionID, params string[] flagged)
         {
             CollectionApi api = PluginHost.Api();
             api.Flagged = flagged;
             TalsaDexMain plugin = PluginHost.Load(api, "<CustomCodes>"
-                + PluginHost.CustomCode("Links", "H\n", "TP_Title [TP_Overview|TP_OverviewBBCode] TP_MyLink(IMDb)|TP_MyLink(Cover) TP_PurchasePrice TP_CountryOfOrigin TP_Regions", "--\n", 2, "F")
+                + PluginHost.CustomCode("Links", "H\n", "TP_Title [TP_Overview|TP_OverviewBBCode] TP_MyLink(IMDb)|TP_MyLink(Cover) TP_PurchasePrice TP_CountryOfOrigin TP_Regions TP_MediaImageURL", "--\n", 2, "F")
                 + "</CustomCodes>");
             plugin.HandleEvent(MenuItemSelected, actionID);
             return Clipboard.GetText();
@@ -96,7 +96,10 @@ namespace TalsaDex.Tests
                 + "[DIVLEFT MARGIN=\"10px\"][IMG SRC=\"/images/DVDLogo.png\"/][/DIVLEFT][BR][/DIV]\n"
                 + "[DIV][DIVLEFT][DVDIMG UPC=\"5051890000033\" LOCALITY=\"0\"/][/DIVLEFT][DIVLEFT MARGIN=\"10px\"][FONT COLOR=\"Navy\"][B]Skyline Run: Part 2[/B][/FONT][/DIVLEFT][BR][BR]"
                 + "[DIVLEFT MARGIN=\"10px\"]Regions AB[/DIVLEFT][BR][DIVLEFT MARGIN=\"10px\"]Released: 07/20/2012[/DIVLEFT][BR][DIVLEFT MARGIN=\"10px\"]Widescreen 1.85 [/DIVLEFT][BR][BR]"
-                + "[DIVLEFT MARGIN=\"10px\"][IMG SRC=\"/images/BluRayLogo.png\"/][/DIVLEFT][BR][/DIV]\n", Run(3, Northern, Skyline));
+                + "[DIVLEFT MARGIN=\"10px\"][IMG SRC=\"/images/BluRayLogo.png\"/][/DIVLEFT][BR][/DIV]\n"
+                + "[DIV][DIVLEFT][DVDIMG UPC=\"7391970000067\" LOCALITY=\"0\"/][/DIVLEFT][DIVLEFT MARGIN=\"10px\"][FONT COLOR=\"Navy\"][B]Twin Pack[/B][/FONT][/DIVLEFT][BR][BR]"
+                + "[DIVLEFT MARGIN=\"10px\"]Regions 2, 5 / Region B[/DIVLEFT][BR][DIVLEFT MARGIN=\"10px\"]Released: 05/04/2015[/DIVLEFT][BR][DIVLEFT MARGIN=\"10px\"]Anamorphic 2.40 [/DIVLEFT][BR][BR]"
+                + "[DIVLEFT MARGIN=\"10px\"][IMG SRC=\"/images/BluRayLogo.png\"/][/DIVLEFT][BR][/DIV]\n", Run(3, Northern, Skyline, Combo));
         }
 
         [Fact]
@@ -109,18 +112,24 @@ namespace TalsaDex.Tests
                 + "[trade][DL][img]http://www.dvdprofiler-forum.de/images/cover/9783000000059.jpg[/img][/DL][DLM][color=darkblue][B]Old Town Stories[/B][/color][/DLM]\n\n"
                 + "[DLM]Alle Regionen[/DLM]\n[DLM]Veröffentlicht: [/DLM]\n[DLM]Widescreen 1.78[/DLM]\n\n"
                 + "[DLM][img]http://www.dvdprofiler-forum.de/images/DVDLogo.png[/img][/DLM][/trade]"
-                + "[/fc]", Run(4, DeepField, OldTown));
+                + "[trade][DL][img]http://www.dvdprofiler-forum.de/images/cover/7391970000067.jpg[/img][/DL][DLM][color=darkblue][B]Twin Pack[/B][/color][/DLM]\n\n"
+                + "[DLM]Regionen 2, 5 / Region B[/DLM]\n[DLM]Veröffentlicht: 05/04/2015[/DLM]\n[DLM]Anamorph 2.40[/DLM]\n\n"
+                + "[DLM][img]http://www.dvdprofiler-forum.de/images/BluRayLogo.png[/img][/DLM][/trade]"
+                + "[/fc]", Run(4, DeepField, OldTown, Combo));
         }
 
         [Fact]
         public void CustomTemplateFillsTheBodyPerProfileWithDividersAndFooter()
         {
             Assert.Equal("H\n--\n"
-                + "The Quiet Harbour [A <b>harbour master</b> finds a boat that nobody owns.|A [b]harbour master[/b] finds a boat that nobody owns.] http://www.imdb.com/title/tt0000017/| 12.5 Germany Region 2\n"
-                + "Northern Lights [|] | 5 United Kingdom Regions 1, 2, 4\n"
+                + "The Quiet Harbour [A <b>harbour master</b> finds a boat that nobody owns.|A [b]harbour master[/b] finds a boat that nobody owns.] http://www.imdb.com/title/tt0000017/| 12.5 Germany Region 2 http://www.invelos.com/images/DVDLogo.png\n"
+                + "Northern Lights [|] | 5 United Kingdom Regions 1, 2, 4 http://www.invelos.com/images/DVDLogo.png\n"
                 + "--\n"
-                + "Skyline Run: Part 2 [|] http://www.imdb.com/title/tt0000033/| 9.99 United States Regions AB\n"
-                + "F", Run(5, Harbour, Northern, Skyline));
+                + "Skyline Run: Part 2 [|] http://www.imdb.com/title/tt0000033/| 9.99 United States Regions AB http://www.invelos.com/images/BluRayLogo.png\n"
+                + "Deep Field [|] | 0 United States  http://www.invelos.com/images/UHDLogo.png\n"
+                + "--\n"
+                + "Twin Pack [|] | 14.99 Germany Region B http://www.invelos.com/images/BluRayLogo.png\n"
+                + "F", Run(5, Harbour, Northern, Skyline, DeepField, Combo));
         }
 
         [Fact]
