@@ -134,6 +134,8 @@ namespace TalsaDex
         {
             // Read custom codes from settings XML
             XmlDocument customXml = new XmlDocument();
+            // Kept so that a template part made only of whitespace comes back as it was saved.
+            customXml.PreserveWhitespace = true;
             // Cleared first so that reloading after the preferences dialog does not append
             // duplicates and shift the index-to-menu-ID mapping.
             CustomCodes.Clear();

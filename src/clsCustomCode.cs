@@ -51,6 +51,8 @@ namespace TalsaDex
             XmlDocument xdoc = new XmlDocument();
             // No resolver, so a DTD or external entity in the input is never fetched.
             xdoc.XmlResolver = null;
+            // A Header, Divider or Footer made only of whitespace is kept, not dropped.
+            xdoc.PreserveWhitespace = true;
             xdoc.LoadXml(XML);
             XmlNode xcc = xdoc.SelectSingleNode("CustomCode");
             // Every element and attribute written by GetXML is required here: a missing one yields

@@ -74,6 +74,7 @@ namespace TalsaDex
 		void LoadCustomCodes()
 		{
 			XmlDocument doc = new XmlDocument();
+			doc.PreserveWhitespace = true;
 
 			// Clearing first keeps a reload from duplicating entries.
 			CustomCodes.Clear();

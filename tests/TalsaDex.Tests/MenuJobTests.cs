@@ -15,7 +15,7 @@ namespace TalsaDex.Tests
             CollectionApi api = PluginHost.Api();
             api.Flagged = flagged;
             TalsaDexMain plugin = PluginHost.Load(api, "<CustomCodes>"
-                + PluginHost.CustomCode("Links", "H\n", "TP_Title [TP_Overview|TP_OverviewBBCode] TP_MyLink(IMDb)|TP_MyLink(Cover) TP_PurchasePrice TP_CountryOfOrigin TP_Regions TP_MediaImageURL", "--\n", 2, "F")
+                + PluginHost.CustomCode("Links", "\n", "TP_Title [TP_Overview|TP_OverviewBBCode] TP_MyLink(IMDb)|TP_MyLink(Cover) TP_PurchasePrice TP_CountryOfOrigin TP_Regions TP_MediaImageURL", "--\n", 2, "F")
                 + "</CustomCodes>");
             plugin.HandleEvent(MenuItemSelected, actionID);
             return Clipboard.GetText();
@@ -121,7 +121,7 @@ namespace TalsaDex.Tests
         [Fact]
         public void CustomTemplateFillsTheBodyPerProfileWithDividersAndFooter()
         {
-            Assert.Equal("H\n--\n"
+            Assert.Equal("\n--\n"
                 + "The Quiet Harbour [A <b>harbour master</b> finds a boat that nobody owns.|A [b]harbour master[/b] finds a boat that nobody owns.] http://www.imdb.com/title/tt0000017/| 12.5 Germany Region 2 http://www.invelos.com/images/DVDLogo.png\n"
                 + "Northern Lights [|] | 5 United Kingdom Regions 1, 2, 4 http://www.invelos.com/images/DVDLogo.png\n"
                 + "--\n"

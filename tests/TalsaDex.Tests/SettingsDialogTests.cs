@@ -13,7 +13,7 @@ namespace TalsaDex.Tests
     public class SettingsDialogTests
     {
         const int PreferencesPanelSelected = 101;
-        static readonly string First = PluginHost.CustomCode("First", "H", "TP_Title", "D", 1, "F");
+        static readonly string First = PluginHost.CustomCode("First", " ", "TP_Title", "D", 1, "F");
 
         static T Find<T>(Form form, string name) where T : Control
         {
@@ -76,7 +76,7 @@ namespace TalsaDex.Tests
                     Assert.False(Find<TextBox>(dialog, "textCustomBody").Enabled);
                     Find<CheckBox>(dialog, "checkShowImageTag").Checked = false;
                     Find<ListBox>(dialog, "listCustomNames").SelectedIndex = 0;
-                    Assert.Equal(new[] { "H", "TP_Title", "D", "F" }, new[] { "textCustomHeader", "textCustomBody", "textCustomDivider", "textCustomFooter" }.Select(name => Find<TextBox>(dialog, name).Text));
+                    Assert.Equal(new[] { " ", "TP_Title", "D", "F" }, new[] { "textCustomHeader", "textCustomBody", "textCustomDivider", "textCustomFooter" }.Select(name => Find<TextBox>(dialog, name).Text));
                     Assert.Equal(1, Find<NumericUpDown>(dialog, "numRepeatCustomDivider").Value);
                     Find<NumericUpDown>(dialog, "numRepeatCustomDivider").Value = 2;
                     Find<TextBox>(dialog, "textCustomFooter").Text = "F2";
@@ -99,7 +99,7 @@ namespace TalsaDex.Tests
                 });
 
             Assert.False(Properties.Settings.Default.ShowImageTag);
-            Assert.Equal("<CustomCodes>" + PluginHost.CustomCode("First", "H", "TP_Title", "D", 2, "F2")
+            Assert.Equal("<CustomCodes>" + PluginHost.CustomCode("First", " ", "TP_Title", "D", 2, "F2")
                 + PluginHost.CustomCode("Second", "", "Title: TP_OriginalTitle", "", 3, "") + "</CustomCodes>", Properties.Settings.Default.CustomXML);
             Assert.Equal(new[] { "3 Trading Poster EVDEFEN", "4 Trading Poster (de)", "1 WhatYaGot", "5 First", "6 Second" }, api.MenuEntries.Select(e => e.ActionID + " " + e.Caption));
             Assert.Equal(api.MenuEntries.Select(e => e.Token), api.Toolbars["LordeTec"]);
