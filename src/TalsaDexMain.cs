@@ -214,21 +214,25 @@ namespace TalsaDex
             {
                 DVDProfilerAPI.RemoveMenuItemFromToolbar(MenuTokenWhatYaGot, "LordeTec");
                 DVDProfilerAPI.UnregisterMenuItem(MenuTokenWhatYaGot);
+                MenuTokenWhatYaGot = "";
             }
             if (MenuTokenImageTag != "")
             {
                 DVDProfilerAPI.RemoveMenuItemFromToolbar(MenuTokenImageTag, "LordeTec");
                 DVDProfilerAPI.UnregisterMenuItem(MenuTokenImageTag);
+                MenuTokenImageTag = "";
             }
             if (MenuTokenTradingPoster != "")
             {
                 DVDProfilerAPI.RemoveMenuItemFromToolbar(MenuTokenTradingPoster, "LordeTec");
                 DVDProfilerAPI.UnregisterMenuItem(MenuTokenTradingPoster);
+                MenuTokenTradingPoster = "";
             }
             if (MenuTokenTradingPosterDVDP != "")
             {
                 DVDProfilerAPI.RemoveMenuItemFromToolbar(MenuTokenTradingPosterDVDP, "LordeTec");
                 DVDProfilerAPI.UnregisterMenuItem(MenuTokenTradingPosterDVDP);
+                MenuTokenTradingPosterDVDP = "";
             }
             // Custom tokens are removed from the toolbar before unregistering, the same order as
             // the fixed entries. The list is then emptied.
@@ -316,6 +320,7 @@ namespace TalsaDex
                         LoadCustomCodes();
                         LoadMenu();
                     }
+                    FrmSettings.Dispose();
                     break;
                 
                 default:
